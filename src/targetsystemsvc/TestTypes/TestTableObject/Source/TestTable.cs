@@ -39,9 +39,44 @@ namespace PELTELOR.ElreVia.TestTableObject
 
         public bool ContainsElement(long nPosition) => GetElement(nPosition) != null;
 
+        /// <summary>Takes the content of <paramref name="source"/>: after its own with <paramref name="bMerge"/>, else instead of its own content and properties</summary>
+        internal void ReadFrom(TestTable source, bool bMerge)
+        {
+            if (!bMerge)
+            {
+                Name = source.Name;
+                Comment = source.Comment;
+                Timeout = source.Timeout;
+                _testCaseTimeout = source._testCaseTimeout;
+                _testee = source._testee;
+                FailureMode = source.FailureMode;
+                Invariants.FailureMode = source.Invariants.FailureMode;
+                Categories.Clear();
+                _variableTypeMapping.Clear();
+                Initialization.Clear();
+                Forces.Clear();
+                Invariants.Clear();
+                Clear();
+            }
+            foreach (IVariableType variable in source.VariableTypeMapping)
+                _variableTypeMapping.AddVariable(variable.Variable, variable.Type);
+            foreach (string stCategory in source.Categories.Except(Categories).ToList())
+                Categories.Add(stCategory);
+            AddAll(source.Initialization, Initialization);
+            AddAll(source.Forces, Forces);
+            AddAll(source.Invariants, Invariants);
+            AddAll(source, this);
+        }
+
         public override void Accept(ITestTableElementVisitor visitor) => visitor.Visit(this);
 
         internal override IEnumerable<TestTableElement> Children => base.Children.Prepend(_variableTypeMapping);
+
+        private static void AddAll<T>(IEnumerable<T> items, ICollection<T> list)
+        {
+            foreach (T item in items)
+                list.Add(item);
+        }
 
         protected override void CloneChildren()
         {

@@ -3,6 +3,7 @@ namespace PELTELOR.ElreVia.TestTableObject
     using System;
     using System.Collections.Generic;
     using System.Xml;
+    using System.Xml.Linq;
     using PELTELOR.ElreVia.Core.Messages;
 
     /// <summary>Creates test table elements, writes and reads tables as XML and checks their consistency</summary>
@@ -10,22 +11,35 @@ namespace PELTELOR.ElreVia.TestTableObject
     {
         public void WriteXml(ITestTableObject table, XmlWriter writer)
         {
-            throw new NotImplementedException();
+            table.Accept(new XmlWriteVisitor(writer));
+            writer.Flush();
         }
 
         public void ReadXml(ITestTableObject table, XmlReader reader, bool bMerge = false)
         {
-            throw new NotImplementedException();
+            TestTable read = new TestTable();
+            try
+            {
+                XElement xml = XElement.Load(reader);
+                if (xml.Name != "TestTableObject")
+                    throw new FormatException("The root element is " + xml.Name + ", not TestTableObject");
+                new XmlReadVisitor().Read(xml, read);
+            }
+            catch (Exception ex) when (!(ex is TestTableException))
+            {
+                throw new TestTableException("The XML is no test table: " + ex.Message, ex);
+            }
+            ((TestTable)table).ReadFrom(read, bMerge);
         }
 
         public XmlReaderSettings GetDefaultReaderSettings()
         {
-            throw new NotImplementedException();
+            return new XmlReaderSettings { IgnoreWhitespace = true, IgnoreComments = true };
         }
 
         public XmlWriterSettings GetDefaultWriterSettings(bool bCompact = false)
         {
-            throw new NotImplementedException();
+            return new XmlWriterSettings { Indent = !bCompact };
         }
 
         public IEnumerable<IMessage> CheckConsistency(ITestTableObject table, Severity? severities = null)
