@@ -4,31 +4,22 @@ namespace PELTELOR.ElreVia.Core.Components
     using System;
 
     /// <summary>Marks a released interface</summary>
-    [AttributeUsage(AttributeTargets.Interface)]
     public class ReleasedInterfaceAttribute : Attribute
     {}
 
     /// <summary>Marks a released class</summary>
-    [AttributeUsage(AttributeTargets.Class)]
     public class ReleasedClassAttribute : Attribute
     {}
 
     /// <summary>Marks a released enum member</summary>
-    [AttributeUsage(AttributeTargets.Field)]
     public class ReleasedEnumMemberAttribute : Attribute
     {}
 
-    /// <summary>Assigns a type GUID to an enum</summary>
-    [AttributeUsage(AttributeTargets.Enum)]
+    /// <summary>Assigns the type GUID <c>stGuid</c> to an enum</summary>
     public class TypeGuidAttribute : Attribute
     {
-        /// <summary>Creates the attribute for <paramref name="stGuid"/></summary>
+        /// <summary>Creates the attribute</summary>
         public TypeGuidAttribute(string stGuid)
-        {
-            Guid = new Guid(stGuid);
-        }
-
-        /// <summary>Type GUID</summary>
-        public Guid Guid { get; }
+        {}
     }
 }

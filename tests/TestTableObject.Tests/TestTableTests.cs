@@ -39,7 +39,7 @@ namespace PELTELOR.ElreVia.TestTableObject.Tests
             {
                 ITestTableElement element = table.GetElement(nRow);
                 element.Accept(visitor);
-                Assert.Equal(new[] { element.GetType().Name }, visitor.Visits);
+                Assert.Equal(new[] { element is TestTable ? "ITestTableObject" : "I" + element.GetType().Name }, visitor.Visits);
                 visitor.Visits.Clear();
             }
         }
@@ -97,26 +97,27 @@ namespace PELTELOR.ElreVia.TestTableObject.Tests
         private class RecordingVisitor : ITestTableElementVisitor
         {
             public readonly List<string> Visits = new List<string>();
-            public void Visit(IRepeatCountTestStepDuration repeat) => Visits.Add("RepeatCountTestStepDuration");
-            public void Visit(ITimeSpanTestStepDuration timespan) => Visits.Add("TimeSpanTestStepDuration");
-            public void Visit(IConditionTestStepDuration condition) => Visits.Add("ConditionTestStepDuration");
-            public void Visit(IAssignment assign) => Visits.Add("Assignment");
-            public void Visit(IAssignmentList assigns) => Visits.Add("AssignmentList");
-            public void Visit(ICheckValue value) => Visits.Add("CheckValue");
-            public void Visit(ICheckEdge edge) => Visits.Add("CheckEdge");
-            public void Visit(ICheckRamp ramp) => Visits.Add("CheckRamp");
-            public void Visit(ICheckRange range) => Visits.Add("CheckRange");
-            public void Visit(ICheckLinear linear) => Visits.Add("CheckLinear");
-            public void Visit(ICheckExpression expression) => Visits.Add("CheckExpression");
-            public void Visit(ICheckList checks) => Visits.Add("CheckList");
-            public void Visit(ITestStep step) => Visits.Add("TestStep");
-            public void Visit(ITestSteps steps) => Visits.Add("TestSteps");
-            public void Visit(ITestCase testCase) => Visits.Add("TestCase");
-            public void Visit(ITestCaseGroup group) => Visits.Add("TestCaseGroup");
-            public void Visit(ITestTableObject tableObject) => Visits.Add("TestTable");
-            public void Visit(IVariableType type) => Visits.Add("VariableType");
-            public void Visit(IVariableTypeMapping typeMapping) => Visits.Add("VariableTypeMapping");
-            public void VisitElse(ITestTableElementAcceptor accept) => Visits.Add("Else");
+            public void Visit(IRepeatCountTestStepDuration repeat) => Seen(repeat);
+            public void Visit(ITimeSpanTestStepDuration timespan) => Seen(timespan);
+            public void Visit(IConditionTestStepDuration condition) => Seen(condition);
+            public void Visit(IAssignment assign) => Seen(assign);
+            public void Visit(IAssignmentList assigns) => Seen(assigns);
+            public void Visit(ICheckValue value) => Seen(value);
+            public void Visit(ICheckEdge edge) => Seen(edge);
+            public void Visit(ICheckRamp ramp) => Seen(ramp);
+            public void Visit(ICheckRange range) => Seen(range);
+            public void Visit(ICheckLinear linear) => Seen(linear);
+            public void Visit(ICheckExpression expression) => Seen(expression);
+            public void Visit(ICheckList checks) => Seen(checks);
+            public void Visit(ITestStep step) => Seen(step);
+            public void Visit(ITestSteps steps) => Seen(steps);
+            public void Visit(ITestCase testCase) => Seen(testCase);
+            public void Visit(ITestCaseGroup group) => Seen(group);
+            public void Visit(ITestTableObject tableObject) => Seen(tableObject);
+            public void Visit(IVariableType type) => Seen(type);
+            public void Visit(IVariableTypeMapping typeMapping) => Seen(typeMapping);
+            public void VisitElse(ITestTableElementAcceptor accept) => Seen(accept);
+            private void Seen<T>(T element) => Visits.Add(typeof(T).Name);
         }
     }
 }
