@@ -2,6 +2,7 @@ namespace PELTELOR.ElreVia.TestTableObject
 {
     using System;
     using System.Collections.Generic;
+    using System.Linq;
     using System.Xml;
     using System.Xml.Linq;
     using PELTELOR.ElreVia.Core.Messages;
@@ -44,7 +45,21 @@ namespace PELTELOR.ElreVia.TestTableObject
 
         public IEnumerable<IMessage> CheckConsistency(ITestTableObject table, Severity? severities = null)
         {
-            throw new NotImplementedException();
+            List<IMessage> messages = new List<IMessage>();
+            long nRow = 0;
+            foreach (TestTableElement element in ((TestTable)table).Walk())
+            {
+                string stVariable = element is IAssignment assignment ? assignment.Variable : (element as ICheckVariable)?.Variable;
+                if ((element is IAssignment || element is ICheckVariable) && !table.VariableTypeMapping.Contains(stVariable))
+                    messages.Add(new Message("The table has no variable " + stVariable, Severity.Error, nRow));
+                if (element is ITestCase testCase && testCase.Teststeps.Count == 0)
+                    messages.Add(new Message("Test case " + testCase.Name + " has no test steps", Severity.Warning, nRow));
+                if (element is ITestCaseOrGroupContainer container)
+                    foreach (ITestCaseOrGroup item in container.Where((item, nIndex) => container.Take(nIndex).Any(other => string.Equals(other.Name, item.Name, StringComparison.OrdinalIgnoreCase))))
+                        messages.Add(new Message("Another test case or group is named " + item.Name, Severity.Error, item.Position));
+                nRow++;
+            }
+            return messages.Where(message => (severities ?? 0) == 0 || (message.Severity & severities) != 0).ToList();
         }
 
         public ITestTableObject CreateTestTable(string name, string testee, string description = "", string timeout = "", params string[] categories)
@@ -134,4 +149,7 @@ namespace PELTELOR.ElreVia.TestTableObject
             return element;
         }
     }
+
+    /// <summary>Message of the consistency check</summary>
+    internal record Message(string Text, Severity Severity, long Position) : IMessage;
 }
