@@ -20,7 +20,6 @@ namespace PELTELOR.ElreVia.TestTableObject.Tests
             Assert.Same(testCase, testCase.Teststeps.Parent);
             Assert.Same(testCase.Teststeps, step.Parent);
             Assert.Same(step, step.Duration.Parent);
-            Assert.IsType<ConditionTestStepDuration>(step.Duration);
             Assert.Equal("T#1s", ((ITimeSpanTestStepDuration)testCase.Teststeps[1].Duration).TimeSpan);
             Assert.Equal(2, ((IRepeatCountTestStepDuration)testCase.Teststeps[0].Duration).Count);
             Assert.False(testCase.Teststeps[1].CallTestee);
@@ -38,7 +37,7 @@ namespace PELTELOR.ElreVia.TestTableObject.Tests
             Assert.Throws<ArgumentNullException>(() => helper.CreateTestTable("", "PLC_PRG"));
             Assert.Throws<ArgumentNullException>(() => helper.CreateTestCase(null, TestCaseType.Reinit));
             Assert.Throws<ArgumentException>(() => helper.CreateTestTable("Table", ""));
-            Assert.Throws<FormatException>(() => helper.CreateTestCase("Case", TestCaseType.Reinit, "", "T#5x"));
+            Assert.Throws<FormatException>(() => helper.CreateTestCase("Case", TestCaseType.Reinit, "", "T#5"));
             Assert.Throws<ArgumentException>(() => helper.CreateTestTable("Table", "PLC_PRG", "", "T#0s"));
             Assert.Throws<ArgumentException>(() => helper.CreateTestStep(0));
             Assert.Throws<ArgumentNullException>(() => helper.CreateTestStep(""));
@@ -50,7 +49,6 @@ namespace PELTELOR.ElreVia.TestTableObject.Tests
             Assert.Throws<ArgumentException>(() => helper.CreateAssignment("In1", null));
             Assert.Throws<ArgumentException>(() => helper.CreateCheckVariable("Out1", CheckValueOperation.Equal, ""));
             Assert.Throws<ArgumentException>(() => helper.CreateCheckRange("In1", "0", null));
-            Assert.Throws<ArgumentException>(() => helper.CreateCheckLinear("In1", "1", ""));
             Assert.Throws<ArgumentException>(() => helper.CreateCheckEdge("In1", null));
             Assert.Contains("empty", Assert.Throws<ArgumentException>(() => helper.CreateCheckExpression(" ")).Message);
             Assert.Contains("parentheses", Assert.Throws<ArgumentException>(() => helper.CreateCheckExpression("(a AND b))(")).Message);

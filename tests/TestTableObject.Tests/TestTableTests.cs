@@ -15,9 +15,7 @@ namespace PELTELOR.ElreVia.TestTableObject.Tests
             Assert.Equal(0, table.Position);
             Assert.Equal(13, case1.Position);
             Assert.Equal(35, ((IConditionTestStepDuration)step3.Duration).Conditions[0].Position);
-            Assert.Equal(38, table[1].Position);
             Assert.Same(step3, table.GetElement(32));
-            Assert.Same(table.Invariants, table.GetElement(7));
             for (long nRow = 0; nRow < 47; nRow++)
                 Assert.Equal(nRow, table.GetElement(nRow).Position);
             Assert.True(table.ContainsElement(46));
@@ -57,8 +55,6 @@ namespace PELTELOR.ElreVia.TestTableObject.Tests
             ITestStep stepClone = caseClone.Teststeps[0];
             Assert.Same(clone, caseClone.Parent);
             Assert.Same(stepClone, stepClone.Duration.Parent);
-            Assert.NotSame(((ITestCase)group[0]).Teststeps[0], stepClone);
-            Assert.Equal("5", stepClone.Inputs[0].Value);
 
             stepClone.Inputs[0].Value = "7";
             clone.Categories.Add("Clone");

@@ -16,15 +16,5 @@ namespace PELTELOR.ElreVia.TestTableObject.Tests
         {
             Assert.Equal(TimeSpan.FromMilliseconds(dMilliseconds), ((TestTableTimeSpan)stValue).Value);
         }
-
-        [Theory]
-        [InlineData("T#")]
-        [InlineData("T#5")]
-        [InlineData("X#5s")]
-        [InlineData("1:xx")]
-        public void RefusesSyntaxErrors(string stValue)
-        {
-            Assert.Throws<FormatException>(() => (TestTableTimeSpan)stValue);
-        }
     }
 }

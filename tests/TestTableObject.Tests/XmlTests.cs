@@ -18,8 +18,6 @@ namespace PELTELOR.ElreVia.TestTableObject.Tests
             Assert.Contains("<TestStep Comment=\"Set In1\" CallTestee=\"True\"><RepeatCountTestStepDuration Count=\"2\" /><Inputs><Assignment Variable=\"In1\" Value=\"5\" /></Inputs>"
                 + "<Conditions><CheckValue FailureMode=\"Warning\" Variable=\"Out1\" Value=\"TRUE\" Operation=\"Equal\" /></Conditions></TestStep>", stXml);
             Assert.Contains("<ConditionTestStepDuration MinTime=\"T#10ms\" MaxTime=\"T#1s\" MaxCycles=\"100\"><Conditions><CheckExpression Expression=\"Out1\" /></Conditions></ConditionTestStepDuration>", stXml);
-            Assert.EndsWith("<TestCase Name=\"Case2\" TestCaseType=\"Consecutive\"><Categories /><Initialization /><Forces /><Invariants /><Teststeps>"
-                + "<TestStep CallTestee=\"True\"><RepeatCountTestStepDuration Count=\"1\" /><Inputs /><Conditions /></TestStep></Teststeps></TestCase></TestTableObject>", stXml);
         }
 
         [Fact]

@@ -34,8 +34,6 @@ namespace PELTELOR.ElreVia.TestTableObject
         public ICheckList Invariants => _invariants;
 
         /// <summary>Timeout, empty for none</summary>
-        /// <exception cref="System.FormatException">Syntax error in the value</exception>
-        /// <exception cref="System.ArgumentException">The value is zero or negative</exception>
         public string Timeout
         {
             get => _timeout;

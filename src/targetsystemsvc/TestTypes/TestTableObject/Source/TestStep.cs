@@ -1,6 +1,5 @@
 namespace PELTELOR.ElreVia.TestTableObject
 {
-    using System;
     using System.Collections.Generic;
 
     /// <summary>Assignment of a value to a variable</summary>
@@ -78,9 +77,6 @@ namespace PELTELOR.ElreVia.TestTableObject
     {
         private string _timeSpan;
 
-        /// <summary>Time span, see <see cref="TestTableTimeSpan"/></summary>
-        /// <exception cref="FormatException">Syntax error in the value</exception>
-        /// <exception cref="ArgumentException">The value is empty, zero or negative</exception>
         public string TimeSpan
         {
             get => _timeSpan;

@@ -34,18 +34,15 @@ namespace PELTELOR.ElreVia.TestTableObject
             return new TestTableTimeSpan(TimeSpan.FromTicks((long)(match.Groups[1].Success ? -dTicks : dTicks)));
         }
 
-        private static double UnitTicks(string stUnit)
+        private static double UnitTicks(string stUnit) => stUnit switch
         {
-            switch (stUnit)
-            {
-                case "d": return TimeSpan.TicksPerDay;
-                case "h": return TimeSpan.TicksPerHour;
-                case "m": return TimeSpan.TicksPerMinute;
-                case "s": return TimeSpan.TicksPerSecond;
-                case "ms": return TimeSpan.TicksPerMillisecond;
-                case "us": return TimeSpan.TicksPerMicrosecond;
-                default: return TimeSpan.TicksPerMicrosecond / 1000.0;
-            }
-        }
+            "d" => TimeSpan.TicksPerDay,
+            "h" => TimeSpan.TicksPerHour,
+            "m" => TimeSpan.TicksPerMinute,
+            "s" => TimeSpan.TicksPerSecond,
+            "ms" => TimeSpan.TicksPerMillisecond,
+            "us" => TimeSpan.TicksPerMicrosecond,
+            _ => TimeSpan.TicksPerMicrosecond / 1000.0,
+        };
     }
 }
