@@ -1,12 +1,7 @@
 namespace PELTELOR.ElreVia.TestTableObject.Tests
 {
-    /// <summary>Builds the table the tests share, through TestTableHelper. Its rows:
-    /// 0 table, 1 variables, 2 In1, 3 Out1, 4 initialization, 5 In1 := 0, 6 forces, 7 invariants, 8 expression,
-    /// 9 Group (10-12 its lists), 13 Case1 (14-16 its lists), 17 test steps,
-    /// 18 step 1: 19 repeat count, 20 inputs, 21 In1 := 5, 22 conditions, 23 check value;
-    /// 24 step 2: 25 time span, 26 inputs, 27 conditions, 28 range, 29 ramp, 30 linear, 31 edge;
-    /// 32 step 3: 33 condition duration, 34 its conditions, 35 expression, 36 inputs, 37 conditions;
-    /// 38 Case2 (39-41 its lists), 42 test steps, 43 step: 44 repeat count, 45 inputs, 46 conditions.</summary>
+    /// <summary>The table the tests share, built through TestTableHelper. Rows: 0 table, 2-3 variables, 4-5 initialization,
+    /// 7-8 invariants, 9 Group, 13 Case1, 18 step (20-21 inputs), 24 step, 32 step (33 condition duration), 38 Case2, 46 last.</summary>
     internal static class Sample
     {
         public static readonly TestTableHelper Helper = new TestTableHelper();

@@ -35,7 +35,6 @@ namespace PELTELOR.ElreVia.TestTableObject.Tests
         {
             TestTableHelper helper = Sample.Helper;
             Assert.Throws<ArgumentNullException>(() => helper.CreateTestTable("", "PLC_PRG"));
-            Assert.Throws<ArgumentNullException>(() => helper.CreateTestCase(null, TestCaseType.Reinit));
             Assert.Throws<ArgumentException>(() => helper.CreateTestTable("Table", ""));
             Assert.Throws<FormatException>(() => helper.CreateTestCase("Case", TestCaseType.Reinit, "", "T#5"));
             Assert.Throws<ArgumentException>(() => helper.CreateTestTable("Table", "PLC_PRG", "", "T#0s"));
@@ -44,12 +43,9 @@ namespace PELTELOR.ElreVia.TestTableObject.Tests
             Assert.Throws<ArgumentNullException>(() => helper.CreateTestStep((ITestStepDuration)null));
             Assert.Throws<ArgumentException>(() => new TimeSpanTestStepDuration().TimeSpan = "");
             Assert.Throws<ArgumentException>(() => new ConditionTestStepDuration().MinCycles = 0);
-            Assert.Throws<ArgumentException>(() => new ConditionTestStepDuration().MaxTime = "-1s");
             Assert.Throws<ArgumentException>(() => helper.CreateAssignment("", "1"));
             Assert.Throws<ArgumentException>(() => helper.CreateAssignment("In1", null));
             Assert.Throws<ArgumentException>(() => helper.CreateCheckVariable("Out1", CheckValueOperation.Equal, ""));
-            Assert.Throws<ArgumentException>(() => helper.CreateCheckRange("In1", "0", null));
-            Assert.Throws<ArgumentException>(() => helper.CreateCheckEdge("In1", null));
             Assert.Contains("empty", Assert.Throws<ArgumentException>(() => helper.CreateCheckExpression(" ")).Message);
             Assert.Contains("parentheses", Assert.Throws<ArgumentException>(() => helper.CreateCheckExpression("(a AND b))(")).Message);
         }

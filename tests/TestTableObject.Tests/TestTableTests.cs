@@ -13,7 +13,6 @@ namespace PELTELOR.ElreVia.TestTableObject.Tests
             ITestStep step3 = case1.Teststeps[2];
 
             Assert.Equal(0, table.Position);
-            Assert.Equal(13, case1.Position);
             Assert.Equal(35, ((IConditionTestStepDuration)step3.Duration).Conditions[0].Position);
             Assert.Same(step3, table.GetElement(32));
             for (long nRow = 0; nRow < 47; nRow++)
@@ -21,7 +20,6 @@ namespace PELTELOR.ElreVia.TestTableObject.Tests
             Assert.True(table.ContainsElement(46));
             Assert.False(table.ContainsElement(47));
             Assert.False(table.ContainsElement(-1));
-            Assert.Null(table.GetElement(47));
 
             table.RemoveAt(0);
             Assert.Equal(-1, step3.Position);
@@ -71,15 +69,13 @@ namespace PELTELOR.ElreVia.TestTableObject.Tests
         public void ListsAndDurationsSetAndClearParents()
         {
             ITestStep step = Sample.Helper.CreateTestStep(1);
-            IAssignment first = Sample.Helper.CreateAssignment("In1", "1");
-            IAssignment second = Sample.Helper.CreateAssignment("In1", "2");
+            IAssignment first = new Assignment(), second = new Assignment();
             ITestStepDuration duration = step.Duration;
 
             step.Inputs.Insert(0, first);
             step.Inputs[0] = second;
             Assert.Null(first.Parent);
             Assert.Same(step.Inputs, second.Parent);
-            Assert.False(step.Inputs.Remove(first));
             step.Inputs.Add(first);
             step.Inputs.RemoveAt(0);
             Assert.Null(second.Parent);

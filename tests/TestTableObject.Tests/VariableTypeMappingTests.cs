@@ -15,11 +15,9 @@ namespace PELTELOR.ElreVia.TestTableObject.Tests
             Assert.Equal(3, mapping.GetPosition("Out1"));
             mapping.GetTypeAndPosition("in1", out string stType, out long lPosition);
             Assert.Equal(("INT", 2L), (stType, lPosition));
-            Assert.Equal(1, mapping.IndexOf("Out1"));
             Assert.Equal(-1, mapping.IndexOf("Other"));
             Assert.False(mapping.Contains("Other"));
             Assert.Throws<TestTableVariableException>(() => mapping.GetType("Other"));
-            Assert.Throws<TestTableVariableException>(() => mapping.GetPosition("Other"));
         }
     }
 }

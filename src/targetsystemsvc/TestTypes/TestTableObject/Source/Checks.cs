@@ -21,11 +21,7 @@ namespace PELTELOR.ElreVia.TestTableObject
     {
         private string _value;
 
-        public string Value
-        {
-            get => _value;
-            set => _value = NotEmpty(value, nameof(Value));
-        }
+        public string Value { get => _value; set => _value = NotEmpty(value, nameof(Value)); }
 
         public CheckValueOperation Operation { get; set; }
 
@@ -38,17 +34,9 @@ namespace PELTELOR.ElreVia.TestTableObject
         private string _lower;
         private string _upper;
 
-        public string Lower
-        {
-            get => _lower;
-            set => _lower = NotEmpty(value, nameof(Lower));
-        }
+        public string Lower { get => _lower; set => _lower = NotEmpty(value, nameof(Lower)); }
 
-        public string Upper
-        {
-            get => _upper;
-            set => _upper = NotEmpty(value, nameof(Upper));
-        }
+        public string Upper { get => _upper; set => _upper = NotEmpty(value, nameof(Upper)); }
 
         public override void Accept(ITestTableElementVisitor visitor) => visitor.Visit(this);
     }
@@ -67,17 +55,9 @@ namespace PELTELOR.ElreVia.TestTableObject
         private string _stepSize;
         private string _stepTime;
 
-        public string StepSize
-        {
-            get => _stepSize;
-            set => _stepSize = NotEmpty(value, nameof(StepSize));
-        }
+        public string StepSize { get => _stepSize; set => _stepSize = NotEmpty(value, nameof(StepSize)); }
 
-        public string StepTime
-        {
-            get => _stepTime;
-            set => _stepTime = NotEmpty(value, nameof(StepTime));
-        }
+        public string StepTime { get => _stepTime; set => _stepTime = NotEmpty(value, nameof(StepTime)); }
 
         public override void Accept(ITestTableElementVisitor visitor) => visitor.Visit(this);
     }
@@ -87,11 +67,7 @@ namespace PELTELOR.ElreVia.TestTableObject
     {
         private string _targetValue;
 
-        public string TargetValue
-        {
-            get => _targetValue;
-            set => _targetValue = NotEmpty(value, nameof(TargetValue));
-        }
+        public string TargetValue { get => _targetValue; set => _targetValue = NotEmpty(value, nameof(TargetValue)); }
 
         public override void Accept(ITestTableElementVisitor visitor) => visitor.Visit(this);
     }

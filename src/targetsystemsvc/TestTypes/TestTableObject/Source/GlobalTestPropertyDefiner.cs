@@ -34,11 +34,7 @@ namespace PELTELOR.ElreVia.TestTableObject
         public ICheckList Invariants => _invariants;
 
         /// <summary>Timeout, empty for none</summary>
-        public string Timeout
-        {
-            get => _timeout;
-            set => _timeout = PositiveDuration(value, nameof(Timeout));
-        }
+        public string Timeout { get => _timeout; set => _timeout = PositiveDuration(value, nameof(Timeout)); }
 
         internal override IEnumerable<TestTableElement> Children => new TestTableElement[] { _initialization, _forces, _invariants };
 

@@ -63,11 +63,7 @@ namespace PELTELOR.ElreVia.TestTableObject
     {
         private long _count = 1;
 
-        public long Count
-        {
-            get => _count;
-            set => _count = Positive(value, nameof(Count));
-        }
+        public long Count { get => _count; set => _count = Positive(value, nameof(Count)); }
 
         public override void Accept(ITestTableElementVisitor visitor) => visitor.Visit(this);
     }
@@ -77,11 +73,7 @@ namespace PELTELOR.ElreVia.TestTableObject
     {
         private string _timeSpan;
 
-        public string TimeSpan
-        {
-            get => _timeSpan;
-            set => _timeSpan = PositiveDuration(NotEmpty(value, nameof(TimeSpan)), nameof(TimeSpan));
-        }
+        public string TimeSpan { get => _timeSpan; set => _timeSpan = PositiveDuration(NotEmpty(value, nameof(TimeSpan)), nameof(TimeSpan)); }
 
         public override void Accept(ITestTableElementVisitor visitor) => visitor.Visit(this);
     }
@@ -105,29 +97,13 @@ namespace PELTELOR.ElreVia.TestTableObject
 
         public FailureMode? TimingFailureMode { get; set; }
 
-        public string MinTime
-        {
-            get => _minTime;
-            set => _minTime = PositiveDuration(value, nameof(MinTime));
-        }
+        public string MinTime { get => _minTime; set => _minTime = PositiveDuration(value, nameof(MinTime)); }
 
-        public string MaxTime
-        {
-            get => _maxTime;
-            set => _maxTime = PositiveDuration(value, nameof(MaxTime));
-        }
+        public string MaxTime { get => _maxTime; set => _maxTime = PositiveDuration(value, nameof(MaxTime)); }
 
-        public long MinCycles
-        {
-            get => _minCycles;
-            set => _minCycles = Positive(value, nameof(MinCycles));
-        }
+        public long MinCycles { get => _minCycles; set => _minCycles = Positive(value, nameof(MinCycles)); }
 
-        public long MaxCycles
-        {
-            get => _maxCycles;
-            set => _maxCycles = Positive(value, nameof(MaxCycles));
-        }
+        public long MaxCycles { get => _maxCycles; set => _maxCycles = Positive(value, nameof(MaxCycles)); }
 
         public override void Accept(ITestTableElementVisitor visitor) => visitor.Visit(this);
 

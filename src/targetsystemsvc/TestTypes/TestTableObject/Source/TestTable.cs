@@ -16,17 +16,9 @@ namespace PELTELOR.ElreVia.TestTableObject
             _variableTypeMapping = Adopt(new VariableTypeMapping());
         }
 
-        public string TestCaseTimeout
-        {
-            get => _testCaseTimeout;
-            set => _testCaseTimeout = PositiveDuration(value, nameof(TestCaseTimeout));
-        }
+        public string TestCaseTimeout { get => _testCaseTimeout; set => _testCaseTimeout = PositiveDuration(value, nameof(TestCaseTimeout)); }
 
-        public string Testee
-        {
-            get => _testee;
-            set => _testee = NotEmpty(value, nameof(Testee));
-        }
+        public string Testee { get => _testee; set => _testee = NotEmpty(value, nameof(Testee)); }
 
         public FailureMode? FailureMode { get; set; }
 
